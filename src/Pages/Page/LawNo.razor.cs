@@ -1,0 +1,5 @@
+namespace Web.Pages.Page;
+
+public partial class LawNo
+{
+}
