@@ -22,8 +22,5 @@ global using Microsoft.Extensions.Options;
 global using OtpNet;
 global using Newtonsoft.Json.Linq;
 global using Web.Helper;
-global using Web.Helper.Kendo;
-global using Web.Helper.Widget;
 global using Web.Repositories;
-global using Web.Repositories.Canalyst;
 global using Web.Services;

@@ -9,7 +9,7 @@ namespace Web.Repositories
         /// All repositories build their URLs by appending "/v1/..." to this base, which carries no
         /// trailing slash.
         /// </summary>
-        protected static string rootApi => "https://sportsclub.example/api/api";
+        protected static string rootApi => Helper.BaseRepository.rootApi;
 
         public BaseRepository(IHttpService http)
         {

@@ -7,8 +7,8 @@ namespace Web.Repositories
     /// </summary>
     public interface INewsRepository
     {
-        Task<List<SimpleNewsViewModel>> GetNewsList(int page, string q, Guid? categoryId, CancellationToken cancellationToken);
-        Task<NewsViewModel> GetById(Guid? id, CancellationToken cancellationToken);
-        Task<List<SimpleNewsViewModel>> GetLatestNews(CancellationToken cancellationToken);
+        Task<List<SimpleNewsViewModel>> GetNewsList(int page, string q, Guid? categoryId, CancellationToken cancellationToken = default);
+        Task<NewsViewModel> GetById(Guid? id, CancellationToken cancellationToken = default);
+        Task<List<SimpleNewsViewModel>> GetLatestNews(CancellationToken cancellationToken = default);
     }
 }

@@ -1,5 +1,3 @@
-using App.ViewModel.Login;
-using App.ViewModel.Users;
 using System.Net.Http.Headers;
 using System.Security.Cryptography;
 using Web.Helper;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
-using App.Entities.Enum;
 using App.ViewModel;
 using Microsoft.AspNetCore.Components;
 using Web.Repositories;

@@ -1,0 +1,7 @@
+namespace App.Common
+{
+    public enum ApiResultStatusCode
+    {
+        Success
+    }
+}

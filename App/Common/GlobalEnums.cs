@@ -1,0 +1,11 @@
+namespace App.Common
+{
+    public static class GlobalEnums
+    {
+        public enum SponsorType
+        {
+            Sponsor,
+            Partner
+        }
+    }
+}

@@ -1,0 +1,7 @@
+namespace App.Entities.Common
+{
+    public enum AddressType
+    {
+        Main
+    }
+}

@@ -1,0 +1,8 @@
+namespace App.ViewModel.Media
+{
+    public class MediaViewModel
+    {
+        public string Title { get; set; }
+        public string FileUrl { get; set; }
+    }
+}
