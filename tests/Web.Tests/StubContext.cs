@@ -1,4 +1,5 @@
 using Bunit;
+using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Mvc.Testing;
 using Microsoft.Extensions.DependencyInjection;
 
@@ -20,11 +21,19 @@ public class StubContext : BunitContext
 
     public StubContext(WebApplicationFactory<global::Program> stub)
     {
+        DefaultWaitTimeout = TimeSpan.FromSeconds(10);
         Helper.BaseRepository.rootApi = "http://localhost/api";
         var client = stub.CreateDefaultClient(new Recorder(Requests));
         Services.AddScoped(_ => client);
         Program.AddServices(Services);
         JSInterop.Mode = JSRuntimeMode.Loose;
+    }
+
+    /// <summary>Clicks the first element that matches the selector and holds the text.</summary>
+    public static void Click(IRenderedComponent<IComponent> cut, string selector, string text)
+    {
+        cut.WaitForAssertion(() => Assert.Contains(cut.FindAll(selector), e => e.TextContent.Contains(text)));
+        cut.FindAll(selector).First(e => e.TextContent.Contains(text)).Click();
     }
 
     class Recorder(List<string> requests) : DelegatingHandler

@@ -1,0 +1,45 @@
+using Bunit;
+
+namespace Web.Tests;
+
+public class ClubCoachPlayerTests : StubContext
+{
+    [Fact]
+    public void ClubShowsItsAddressesCoachesAndPlayers()
+    {
+        var cut = Render<Pages.ClubCoachPlayer.Club>(p => p.Add(x => x.id, Guid.Parse("7319c7be-286b-5609-8fdf-5a98726785cc")));
+
+        cut.WaitForAssertion(() => Assert.Equal(2, cut.FindAll(".player-item").Count));
+        Assert.Contains("Marina Tennis Club", cut.Markup);
+        Assert.Equal(2, cut.FindAll(".coach-item").Count);
+        Assert.Contains("Marina Walk 7, Dubai", cut.Markup);
+        Assert.Contains("Main courts", cut.Markup);
+    }
+
+    [Fact]
+    public void CoachShowsTheCoachAndTheirPlayers()
+    {
+        var cut = Render<Pages.ClubCoachPlayer.Coach>(p => p.Add(x => x.id, Guid.Parse("2fa857eb-2c37-5ac0-8531-2eb3a900e08a")));
+
+        cut.WaitForAssertion(() => Assert.Equal(2, cut.FindAll(".player-item").Count));
+        Assert.Contains("Ahmed", cut.Find("h2").TextContent);
+        Assert.Contains("href=\"/Club/7319c7be-286b-5609-8fdf-5a98726785cc\"", cut.Markup);
+        Assert.Contains("Layla", cut.Markup);
+    }
+
+    [Fact]
+    public void PlayerShowsProfileAndSearchesATabsActivity()
+    {
+        var cut = Render<Pages.ClubCoachPlayer.Player>(p => p.Add(x => x.id, Guid.Parse("c38b89b1-4213-57f0-bf8b-2cd04e235db3")));
+        cut.WaitForAssertion(() => Assert.Contains("Two-handed", cut.Markup));
+        Assert.Contains("Racquet Co", cut.Markup);
+
+        Click(cut, "button", "Singles");
+        Click(cut, "button", "Old Activity");
+        cut.WaitForAssertion(() => Assert.Equal(2, cut.FindAll(".tab-pane.active tbody tr").Count));
+        cut.Find("input[type=search]").Input("COASTAL");
+        cut.Find("input[type=search] + button").Click();
+        cut.WaitForAssertion(() => Assert.Single(cut.FindAll(".tab-pane.active tbody tr")));
+        Assert.Contains("Coastal Cup 2020", cut.Find(".tab-pane.active tbody tr").TextContent);
+    }
+}
