@@ -20,7 +20,8 @@ public class TournamentTests : StubContext
     public void TournamentsFilterNarrowsAndMoreAppends()
     {
         var cut = Render<Pages.Tournament.Tournaments>();
-        cut.WaitForAssertion(() => Assert.Equal(4, cut.FindAll("tbody tr").Count));
+        cut.WaitForAssertion(() => Assert.Contains("Beach Tennis", cut.Markup));
+        Assert.Equal(4, cut.FindAll("tbody tr").Count);
 
         cut.Find("button.load-more").Click();
         cut.WaitForAssertion(() => Assert.Equal(7, cut.FindAll("tbody tr").Count));
