@@ -28,17 +28,17 @@ public class ClubCoachPlayerTests : StubContext
     }
 
     [Fact]
-    public void PlayerShowsProfileAndSearchesATabsActivity()
+    public async Task PlayerShowsProfileAndSearchesATabsActivity()
     {
         var cut = Render<Pages.ClubCoachPlayer.Player>(p => p.Add(x => x.id, Guid.Parse("c38b89b1-4213-57f0-bf8b-2cd04e235db3")));
         cut.WaitForAssertion(() => Assert.Contains("Two-handed", cut.Markup));
         Assert.Contains("Racquet Co", cut.Markup);
 
-        Click(cut, "button", "Singles");
-        Click(cut, "button", "Old Activity");
+        await Click(cut, "button", "Singles");
+        await Click(cut, "button", "Old Activity");
         cut.WaitForAssertion(() => Assert.Equal(2, cut.FindAll(".tab-pane.active tbody tr").Count));
-        cut.Find("input[type=search]").Input("COASTAL");
-        cut.Find("input[type=search] + button").Click();
+        await cut.Find("input[type=search]").InputAsync(new() { Value = "COASTAL" });
+        await cut.Find("input[type=search] + button").ClickAsync(new());
         cut.WaitForAssertion(() => Assert.Single(cut.FindAll(".tab-pane.active tbody tr")));
         Assert.Contains("Coastal Cup 2020", cut.Find(".tab-pane.active tbody tr").TextContent);
     }

@@ -13,6 +13,8 @@ public class StubContext : BunitContext
 {
     static readonly WebApplicationFactory<global::Program> Stub = new();
 
+    static StubContext() => _ = Stub.Server;
+
     public List<string> Requests { get; } = new();
 
     public StubContext() : this(Stub)
@@ -30,10 +32,10 @@ public class StubContext : BunitContext
     }
 
     /// <summary>Clicks the first element that matches the selector and holds the text.</summary>
-    public static void Click(IRenderedComponent<IComponent> cut, string selector, string text)
+    public static Task Click(IRenderedComponent<IComponent> cut, string selector, string text)
     {
         cut.WaitForAssertion(() => Assert.Contains(cut.FindAll(selector), e => e.TextContent.Contains(text)));
-        cut.FindAll(selector).First(e => e.TextContent.Contains(text)).Click();
+        return cut.FindAll(selector).First(e => e.TextContent.Contains(text)).ClickAsync(new());
     }
 
     class Recorder(List<string> requests) : DelegatingHandler
