@@ -81,6 +81,22 @@ public class NewsAndPagesTests : StubContext
     }
 
     [Fact]
+    public async Task GallerySearchNarrowsTheListAndClearingListsAll()
+    {
+        var cut = Render<Pages.Gallery.Index>();
+        cut.WaitForAssertion(() => Assert.Equal(2, cut.FindAll(".gallery-item").Count));
+
+        await cut.Find("input[type=search]").ChangeAsync(new() { Value = "junior" });
+        await cut.Find("input[type=search] + button").ClickAsync(new());
+        Assert.Equal("Junior Cup Dubai", cut.Find(".gallery-item span").TextContent);
+        Assert.Single(cut.FindAll(".gallery-item"));
+
+        await cut.Find("input[type=search]").ChangeAsync(new() { Value = "" });
+        await cut.Find("input[type=search] + button").ClickAsync(new());
+        Assert.Equal(2, cut.FindAll(".gallery-item").Count);
+    }
+
+    [Fact]
     public void GalleryShowsSlidesDotsAndThumbnails()
     {
         var cut = Render<Pages.Gallery.Gallery>(p => p.Add(x => x.id, Guid.Parse("7e4fbce1-4253-58a9-be8d-d6707cd74888")));

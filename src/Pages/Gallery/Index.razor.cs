@@ -63,7 +63,7 @@ namespace Web.Pages.Gallery
             {
                 // Galleries without a main image are skipped, so every rendered tile has a cover.
                 // A gallery with a null or empty MainImage never appears in the list.
-                foreach (var item in galleries.Where(x => !string.IsNullOrEmpty(x.MainImage)))
+                foreach (var item in galleries.Where(x => !string.IsNullOrEmpty(x.MainImage) && (string.IsNullOrEmpty(searchKey) || x.Title.Contains(searchKey, StringComparison.OrdinalIgnoreCase))))
                 {
                     builder.OpenElement(25, "div");
                     builder.AddAttribute(26, "class", "col-6 col-md-4 col-lg-3 mt-4");
@@ -104,7 +104,7 @@ namespace Web.Pages.Gallery
         }
         private async Task Search()
         {
-
+            StateHasChanged();
         }
     }
 }
