@@ -42,4 +42,17 @@ public class ClubCoachPlayerTests : StubContext
         cut.WaitForAssertion(() => Assert.Single(cut.FindAll(".tab-pane.active tbody tr")));
         Assert.Contains("Coastal Cup 2020", cut.Find(".tab-pane.active tbody tr").TextContent);
     }
+
+    [Theory]
+    [InlineData("7319c7be-286b-5609-8fdf-5a98726785cc", "Marina Tennis Club", "Coache's", 2)]
+    [InlineData("8b621843-0f42-5128-9acd-fa37d166aba3", "Oasis Sports Club", "Player's", 0)]
+    [InlineData("2ed89495-4163-5679-aa04-a869f68e5158", "Harbour Tennis Centre", "Address", 1)]
+    public void ClubOpensCoachesElsePlayersElseAddress(string id, string name, string tab, int addresses)
+    {
+        var cut = Render<Pages.ClubCoachPlayer.Club>(p => p.Add(x => x.id, Guid.Parse(id)));
+
+        cut.WaitForAssertion(() => Assert.Contains(name, cut.Markup));
+        cut.WaitForAssertion(() => Assert.Equal(tab, cut.Find("button.active").TextContent));
+        Assert.Equal(addresses, cut.FindAll(".address .card").Count);
+    }
 }

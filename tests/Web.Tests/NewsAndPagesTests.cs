@@ -106,4 +106,14 @@ public class NewsAndPagesTests : StubContext
         Assert.Equal(3, cut.FindAll(".nav-dot").Count);
         Assert.Equal(new[] { "Final", "Trophy", "Crowd" }, cut.FindAll(".gallery-box span").Select(e => e.TextContent));
     }
+
+    [Fact]
+    public void GallerySlidesWrapAtBothEnds()
+    {
+        var cut = Render<Pages.Gallery.Gallery>(p => p.Add(x => x.id, Guid.Parse("7e4fbce1-4253-58a9-be8d-d6707cd74888")));
+        cut.WaitForAssertion(() => Assert.Equal(3, cut.FindAll(".slide").Count));
+
+        Assert.Equal(new[] { "img-3", "img-1", "img-2" }, cut.FindAll("label.prev").Select(e => e.GetAttribute("for")));
+        Assert.Equal(new[] { "img-2", "img-3", "img-1" }, cut.FindAll("label.next").Select(e => e.GetAttribute("for")));
+    }
 }

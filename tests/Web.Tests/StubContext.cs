@@ -35,7 +35,7 @@ public class StubContext : BunitContext
     public static Task Click(IRenderedComponent<IComponent> cut, string selector, string text)
     {
         cut.WaitForAssertion(() => Assert.Contains(cut.FindAll(selector), e => e.TextContent.Contains(text)));
-        return cut.FindAll(selector).First(e => e.TextContent.Contains(text)).ClickAsync(new());
+        return cut.InvokeAsync(() => cut.FindAll(selector).First(e => e.TextContent.Contains(text)).ClickAsync(new()));
     }
 
     class Recorder(List<string> requests) : DelegatingHandler

@@ -63,4 +63,52 @@ public class TournamentTests : StubContext
         cut.WaitForAssertion(() => Assert.Contains("Men's Singles", cut.Markup));
         Assert.Equal(2, cut.FindAll("td.winner").Count(td => td.TextContent.Contains("Omar")));
     }
+
+    async Task<IRenderedComponent<Pages.Tournament.Tournaments>> TournamentsWithTennisChosen()
+    {
+        var cut = Render<Pages.Tournament.Tournaments>();
+        cut.WaitForAssertion(() => Assert.Contains("Beach Tennis", cut.Markup));
+        await cut.FindAll("select")[1].ChangeAsync(new() { Value = "e4ffcbdb-33ea-5c3c-92a8-97591777f319" });
+        cut.WaitForAssertion(() => Assert.Equal(new[] { "Pro Circuit", "Elite Circuit", "Men", "Women" }, cut.FindAll("select")[2].Children.Select(o => o.TextContent)));
+        return cut;
+    }
+
+    [Fact]
+    public async Task EliteCircuitSendsTheFirstAgeGroupWithTheFlag()
+    {
+        var cut = await TournamentsWithTennisChosen();
+
+        await cut.FindAll("select")[2].ChangeAsync(new() { Value = "11111111-1111-1111-1111-111111111111" });
+        await cut.Find("button.btn-search").ClickAsync(new());
+
+        Assert.Contains($"&ageId={cut.FindAll("select")[2].Children[0].GetAttribute("value")}&isInternational=False&isRoadToMado=False&isEliteCircuit=True", Requests.Last());
+        Assert.Equal("Sharjah Masters", Assert.Single(cut.FindAll("tbody tr td:nth-child(2)")).TextContent);
+    }
+
+    [Fact]
+    public async Task AllCategoryClearsTheAgeGroups()
+    {
+        var cut = await TournamentsWithTennisChosen();
+
+        await cut.FindAll("select")[1].ChangeAsync(new() { Value = Guid.Empty.ToString() });
+        await cut.Find("button.btn-search").ClickAsync(new());
+
+        Assert.Empty(cut.FindAll("select")[2].Children);
+        Assert.Contains("&ageId=&", Requests.Last());
+    }
+
+    [Theory]
+    [InlineData("All Tournaments", false, false)]
+    [InlineData("Current Tournaments", true, true)]
+    [InlineData("Future Tournaments", true, false)]
+    public async Task DateButtonsSetTheRange(string button, bool start, bool end)
+    {
+        var cut = Render<Pages.Tournament.Tournaments>();
+        cut.WaitForAssertion(() => Assert.Contains("Beach Tennis", cut.Markup));
+        var today = $"{DateTime.Today.Year}-{DateTime.Today.Month}-{DateTime.Today.Day}";
+
+        await Click(cut, "button", button);
+
+        cut.WaitForAssertion(() => Assert.Contains($"&startDate={(start ? today : "")}&endDate={(end ? today : "")}&", Requests.Last()));
+    }
 }
