@@ -19,8 +19,7 @@ namespace Web.Components
 
         protected override void BuildRenderTree(RenderTreeBuilder builder)
         {
-            // Renders nothing until data arrives, so the later code can read data.Rounds without a
-            // null check.
+            // Renders nothing until data arrives. A draw without a round list renders an empty frame.
             if (data == null)
             {
                 return;
@@ -48,7 +47,7 @@ namespace Web.Components
             builder.AddMarkupContent(12, "<div style=\"left:10px\">Cnty</div>");
             int headerIndex = 0;
             int headerLeft = 135;
-            foreach (var round in data.Rounds)
+            foreach (var round in data.Rounds ?? Enumerable.Empty<TournamentDrawRoundViewModel>())
             {
                 headerIndex++;
                 // The first header stays at 135px and each later one moves 315px, so the third
@@ -67,7 +66,7 @@ namespace Web.Components
             int roundLeft = 0;
             double marginTop = 60d;
             double marginBottom = 0d;
-            foreach (var round in data.Rounds)
+            foreach (var round in data.Rounds ?? Enumerable.Empty<TournamentDrawRoundViewModel>())
             {
                 roundIndex++;
                 // Columns sit at 0, then 485, then 300 more each; a round named exactly "Winner"
@@ -189,11 +188,11 @@ namespace Web.Components
                     if (playerOneWon)
                     {
                         builder.AddContent(52, userDraw.Set1);
-                        builder.AddContent(53, !string.IsNullOrEmpty(tieBreakOne) ? "(" + tieBreakOne + ")" : string.Empty);
+                        builder.AddContent(53, !string.IsNullOrEmpty(tieBreakOne) ? "(" + tieBreakOne + ") " : " ");
                         builder.AddContent(54, userDraw.Set2);
-                        builder.AddContent(55, !string.IsNullOrEmpty(tieBreakTwo) ? "(" + tieBreakTwo + ")" : string.Empty);
+                        builder.AddContent(55, !string.IsNullOrEmpty(tieBreakTwo) ? "(" + tieBreakTwo + ") " : " ");
                         builder.AddContent(56, userDraw.Set3);
-                        builder.AddContent(57, !string.IsNullOrEmpty(tieBreakThree) ? "(" + tieBreakThree + ")" : string.Empty);
+                        builder.AddContent(57, !string.IsNullOrEmpty(tieBreakThree) ? "(" + tieBreakThree + ") " : " ");
                         builder.AddContent(58, userDraw.Status);
                     }
                     else

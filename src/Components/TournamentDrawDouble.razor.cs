@@ -97,7 +97,7 @@ public class TournamentDrawDouble : ComponentBase
         // Round headers start at 135px and step 315px per round: 135, 450, 765 and so on. These
         // offsets are tuned to the column positions computed further down.
         int headerLeft = 135;
-        foreach (var round in data.Rounds)
+        foreach (var round in data.Rounds ?? Enumerable.Empty<TournamentDrawRoundViewModel>())
         {
             headerNumber++;
             headerLeft += headerNumber > 1 ? 315 : 0;
@@ -117,7 +117,7 @@ public class TournamentDrawDouble : ComponentBase
         int roundLeft = 0;
         double marginTop = 60d;
         double marginBottom = 0d;
-        foreach (var round in data.Rounds)
+        foreach (var round in data.Rounds ?? Enumerable.Empty<TournamentDrawRoundViewModel>())
         {
             roundNumber++;
             // Column offsets are 0 for round one, 485 for round two (wider, because round one
@@ -144,8 +144,8 @@ public class TournamentDrawDouble : ComponentBase
                     case 3: marginTop = 240d; break;
                     case 4: marginTop = 540d; break;
                     case 5: marginTop = 1140d; break;
-                    case 6: marginTop = 1410d; break;
-                    case 7: marginTop = 2850d; break;
+                    case 6: marginTop = 2340d; break;
+                    case 7: marginTop = 4740d; break;
                 }
             }
             else
@@ -411,18 +411,18 @@ public class TournamentDrawDouble : ComponentBase
                 if (teamOneWon)
                 {
                     builder.AddContent(175, userDraw.Set1);
-                    builder.AddContent(176, !string.IsNullOrEmpty(tieBreak1) ? $"({tieBreak1})" : string.Empty);
+                    builder.AddContent(176, !string.IsNullOrEmpty(tieBreak1) ? $"({tieBreak1}) " : " ");
                     builder.AddContent(177, userDraw.Set2);
-                    builder.AddContent(178, !string.IsNullOrEmpty(tieBreak2) ? $"({tieBreak2})" : string.Empty);
+                    builder.AddContent(178, !string.IsNullOrEmpty(tieBreak2) ? $"({tieBreak2}) " : " ");
                     builder.AddContent(179, userDraw.Set3);
-                    builder.AddContent(180, !string.IsNullOrEmpty(tieBreak3) ? $"({tieBreak3})" : string.Empty);
+                    builder.AddContent(180, !string.IsNullOrEmpty(tieBreak3) ? $"({tieBreak3}) " : " ");
                     builder.AddContent(181, userDraw.Status);
                 }
                 else
                 {
                     builder.AddContent(182, ReverseSet(userDraw.Set1));
-                    // In the reversed branch a space follows each set whether or not it had a
-                    // tiebreak, so the sets stay separated. The team-one branch adds no separator.
+                    // In both branches a space follows each set whether or not it had a tiebreak,
+                    // so the sets stay separated.
                     builder.AddContent(183, !string.IsNullOrEmpty(tieBreak1) ? $"({tieBreak1}) " : " ");
                     builder.AddContent(184, ReverseSet(userDraw.Set2));
                     builder.AddContent(185, !string.IsNullOrEmpty(tieBreak2) ? $"({tieBreak2}) " : " ");

@@ -4,6 +4,7 @@ using Microsoft.AspNetCore.Components;
 
 using System;
 using System.Collections.Generic;
+using System.Threading.Tasks;
 
 using Web.Repositories;
 
@@ -19,10 +20,9 @@ namespace Web.Components
         public List<TournamentResultViewModel> TournamentResultViewModel { get; set; }
 
         /// <summary>
-        /// This is async void, so the caller does not wait for it and an exception from GetResult
-        /// is not returned to the renderer.
+        /// The renderer awaits the returned task, so an exception from GetResult reaches it.
         /// </summary>
-        protected override async void OnAfterRender(bool firstRender)
+        protected override async Task OnAfterRenderAsync(bool firstRender)
         {
             // The null check stops a second fetch if a later first render happens while data is
             // already held.

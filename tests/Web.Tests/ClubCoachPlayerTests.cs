@@ -45,7 +45,7 @@ public class ClubCoachPlayerTests : StubContext
 
     [Theory]
     [InlineData("7319c7be-286b-5609-8fdf-5a98726785cc", "Marina Tennis Club", "Coache's", 2)]
-    [InlineData("8b621843-0f42-5128-9acd-fa37d166aba3", "Oasis Sports Club", "Player's", 0)]
+    [InlineData("8b621843-0f42-5128-9acd-fa37d166aba3", "Oasis Sports Club", "Player's", 1)]
     [InlineData("2ed89495-4163-5679-aa04-a869f68e5158", "Harbour Tennis Centre", "Address", 1)]
     public void ClubOpensCoachesElsePlayersElseAddress(string id, string name, string tab, int addresses)
     {

@@ -1,6 +1,7 @@
 using App.ViewModel.Tournament;
 using Bunit;
 using Microsoft.AspNetCore.Components;
+using Microsoft.AspNetCore.Components.Web;
 using Microsoft.Extensions.DependencyInjection;
 using Web.Components;
 
@@ -44,12 +45,41 @@ public class ComponentsTests : BunitContext
         var cut = Render(builder => { builder.OpenComponent(0, draw); builder.AddAttribute(1, "data", Draw); builder.CloseComponent(); });
 
         var results = cut.FindAll(".match-result").Select(e => e.TextContent).ToList();
-        Assert.Equal("6-47-6(5)", results[0]);
+        Assert.Equal("6-4 7-6(5)  ", results[0]);
         Assert.Equal("3-6 6-4 7-6(4) ", results[1]);
         Assert.Equal(new[] { "Omar", "Yousef" }, cut.FindAll(".winner-player").Select(e => e.TextContent.Trim()).Where(t => t != ""));
         Assert.Contains("Qualifier", cut.FindAll(".ud-r-1 .player-name").Single(e => e.TextContent.Contains("Sara")).TextContent);
         Assert.Contains(cut.FindAll(".ud-r-2 .player-name"), e => e.TextContent.Trim() == "Bye");
         Assert.Equal(Enumerable.Range(1, drawNumbers).Select(n => n.ToString()), cut.FindAll(".ud-r-1 .player > div:first-child").Select(e => e.TextContent));
         Assert.All(cut.FindAll(".ud-r-2 .player > div:first-child"), e => Assert.Contains("player-name", e.ClassName));
+    }
+
+    [Theory]
+    [InlineData(typeof(TournamentDraw), "1410")]
+    [InlineData(typeof(TournamentDrawDouble), "2340")]
+    public void DrawSpacesRoundSixFromItsFeedersAndShowsADrawWithoutRounds(Type draw, string marginTop)
+    {
+        IRenderedComponent<IComponent> RenderDraw(TournamentDrawViewModel data) =>
+            Render(builder => { builder.OpenComponent(0, draw); builder.AddAttribute(1, "data", data); builder.CloseComponent(); });
+        var six = Enumerable.Range(1, 6).Select(n => new TournamentDrawRoundViewModel { Name = "Round " + n, UserDraws = new() { new() } }).ToList();
+
+        Assert.StartsWith($"margin-top:{marginTop}px;", RenderDraw(new() { Rounds = six }).Find(".ud-r-6 > div").GetAttribute("style"));
+        Assert.Equal("Mixed Doubles", RenderDraw(new() { DrawName = "Mixed Doubles" }).Find("h2").TextContent);
+    }
+
+    [Fact]
+    public void ResultFetchFailureReachesTheRenderer()
+    {
+        Services.AddScoped(_ => new HttpClient(new Unreachable()));
+        Program.AddServices(Services);
+
+        var cut = Render<ErrorBoundary>(p => p.AddChildContent<TournamentResult>().Add(x => x.ErrorContent, e => e.Message));
+        cut.WaitForAssertion(() => Assert.Contains("unreachable", cut.Markup));
+    }
+
+    class Unreachable : HttpMessageHandler
+    {
+        protected override Task<HttpResponseMessage> SendAsync(HttpRequestMessage request, CancellationToken cancellationToken) =>
+            throw new HttpRequestException("unreachable");
     }
 }

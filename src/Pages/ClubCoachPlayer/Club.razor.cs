@@ -188,7 +188,7 @@ namespace Web.Pages.ClubCoachPlayer
             builder.OpenElement(49, "div");
             builder.AddAttribute(50, "class", "row m-3");
             builder.AddAttribute(51, CssScope);
-            if (club != null && !string.IsNullOrWhiteSpace(club.Address))
+            if (club != null && (!string.IsNullOrWhiteSpace(club.Address) || club.Addresses?.Any() == true))
             {
                 if (club.Addresses == null || !club.Addresses.Any())
                 {

@@ -524,8 +524,8 @@ namespace Web.Pages.ClubCoachPlayer
         /// The player is fetched after the first render rather than during initialization, so the
         /// first frame always shows the "Player Info" title and no profile. StateHasChanged is
         /// needed because nothing here re-renders on its own after this method finishes. Passing
-        /// "overview" fetches no tournament list; it only clears the search and selects the
-        /// overview tab.
+        /// the active tab keeps a tab chosen while the player loaded; for "overview" it fetches no
+        /// tournament list and only clears the search.
         /// </summary>
         protected override async Task OnAfterRenderAsync(bool firstRender)
         {
@@ -533,7 +533,7 @@ namespace Web.Pages.ClubCoachPlayer
             {
                 player = await userRepository.GetPlayer(id);
                 StateHasChanged();
-                await LoadData("overview");
+                await LoadData(activeTab);
             }
 
         }

@@ -50,7 +50,7 @@ namespace Web.Pages.Page
                 new("ITF Championship - U18", "July/August 2007, Jordan", "·Golden Medal (singles) - U18:<br>-Ethan Cole<br>·Silver Medal (Doubles) - U18:<br>-Ethan Cole"),
                 new("West Asia Junior Championship - U13", "September 2007, Jordan", "·Golden Medal (Doubles) &amp; Silver Medal (Singles) – U13:<br>-Nora Wells"),
                 new("ITF Championship - U18", "August 2007, Iran", "·Golden Medal (Doubles) – U18:<br>-Ethan Cole"),
-                new("GCC Junior Championship - U12, U16 boys & U14 girls", "& U14 girls\tNovember 2007, Dubai", "·1st Place – U16:<br>-Liam Harper, Noah Brenner, Ryan Foster, Mason Grant, Adam Keller<br>·1st Place – U14 girls:<br>-Nora Wells<br>·2nd Place – Doubles:<br>-Nora Wells &amp; Clara Hayes")
+                new("GCC Junior Championship - U12, U16 boys & U14 girls", "November 2007, Dubai", "·1st Place – U16:<br>-Liam Harper, Noah Brenner, Ryan Foster, Mason Grant, Adam Keller<br>·1st Place – U14 girls:<br>-Nora Wells<br>·2nd Place – Doubles:<br>-Nora Wells &amp; Clara Hayes")
             }),
             new AchievementSection("2007 – 2008", new AchievementRow[]
             {

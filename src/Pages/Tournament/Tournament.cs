@@ -338,7 +338,7 @@ namespace Web.Pages.Tournament
             builder.OpenRegion(sequence);
             builder.OpenElement(0, "button");
             builder.AddAttribute(1, "class", "btn " + (activeTab == tabName ? "active" : ""));
-            builder.AddAttribute(2, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, () => { _ = ActiveTab(tabName); }));
+            builder.AddAttribute(2, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, () => ActiveTab(tabName)));
             builder.AddAttribute(3, ScopeAttribute);
             builder.AddContent(4, caption);
             builder.CloseElement();

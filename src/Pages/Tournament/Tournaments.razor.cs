@@ -126,9 +126,12 @@ namespace Web.Pages.Tournament
             }
         }
 
+        private int loads;
+
         private async Task loadTournament()
         {
             page = 1;
+            int load = ++loads;
             bool IsPorCircuit = false;
             Guid? ageGroupId2 = ageGroupId;
             if (ageGroupId == Guid.Parse("11111111-1111-1111-1111-111111111111"))
@@ -136,7 +139,14 @@ namespace Web.Pages.Tournament
                 IsPorCircuit = true;
                 ageGroupId2 = ageGroups.FirstOrDefault()?.Id;
             }
-            tournaments = await tournamentRepository.GetList(page, searchKey, startDate, endDate, city, ageGroupId2, isInternational, isRoadToMado, IsPorCircuit);
+            var list = await tournamentRepository.GetList(page, searchKey, startDate, endDate, city, ageGroupId2, isInternational, isRoadToMado, IsPorCircuit);
+            // Reloads are not awaited by every caller, so a later one may already have answered;
+            // only the latest reload's answer is kept.
+            if (load != loads)
+            {
+                return;
+            }
+            tournaments = list;
             StateHasChanged();
         }
 
@@ -183,27 +193,27 @@ namespace Web.Pages.Tournament
             StateHasChanged();
         }
 
-        private void setCurrentTournaments()
+        private Task setCurrentTournaments()
         {
             // "Current" is today only: start and end are both set to today's date.
             startDate = DateTime.Today;
             endDate = DateTime.Today;
-            loadTournament();
+            return loadTournament();
         }
 
-        private void setFutureTournaments()
+        private Task setFutureTournaments()
         {
             // Null end date leaves the range open-ended from today.
             startDate = DateTime.Today;
             endDate = null;
-            loadTournament();
+            return loadTournament();
         }
 
-        private void setAllTournaments()
+        private Task setAllTournaments()
         {
             startDate = null;
             endDate = null;
-            loadTournament();
+            return loadTournament();
         }
 
 

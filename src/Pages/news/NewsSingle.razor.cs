@@ -119,10 +119,10 @@ public class NewsSingle : ComponentBase
   {
     // The story is loaded only on the first render. If the route id changes while the same
     // component instance is reused, the page keeps the earlier story.
-    if (firstRender && id != null)
+    // A route value that is not a valid GUID loads nothing and leaves the empty frame.
+    if (firstRender && Guid.TryParse(id, out var newsId))
     {
-      // Guid.Parse throws a FormatException when the route value is not a valid GUID.
-      var res = await NewsRepository.GetById(Guid.Parse(id));
+      var res = await NewsRepository.GetById(newsId);
       newsItem = res;
       StateHasChanged();
     }
