@@ -37,12 +37,15 @@ public class ComponentsTests : BunitContext
         },
     };
 
+    IRenderedComponent<IComponent> RenderDraw(Type draw, TournamentDrawViewModel data) =>
+        Render(builder => { builder.OpenComponent(0, draw); builder.AddAttribute(1, "data", data); builder.CloseComponent(); });
+
     [Theory]
     [InlineData(typeof(TournamentDraw), 4)]
     [InlineData(typeof(TournamentDrawDouble), 8)]
     public void DrawShowsScoresFromTheWinnersSideWithLabelsAndFirstRoundNumbers(Type draw, int drawNumbers)
     {
-        var cut = Render(builder => { builder.OpenComponent(0, draw); builder.AddAttribute(1, "data", Draw); builder.CloseComponent(); });
+        var cut = RenderDraw(draw, Draw);
 
         var results = cut.FindAll(".match-result").Select(e => e.TextContent).ToList();
         Assert.Equal("6-4 7-6(5)  ", results[0]);
@@ -59,18 +62,16 @@ public class ComponentsTests : BunitContext
     [InlineData(typeof(TournamentDrawDouble), "2340")]
     public void DrawSpacesRoundSixFromItsFeedersAndShowsADrawWithoutRounds(Type draw, string marginTop)
     {
-        IRenderedComponent<IComponent> RenderDraw(TournamentDrawViewModel data) =>
-            Render(builder => { builder.OpenComponent(0, draw); builder.AddAttribute(1, "data", data); builder.CloseComponent(); });
         var six = Enumerable.Range(1, 6).Select(n => new TournamentDrawRoundViewModel { Name = "Round " + n, UserDraws = new() { new() } }).ToList();
 
-        Assert.StartsWith($"margin-top:{marginTop}px;", RenderDraw(new() { Rounds = six }).Find(".ud-r-6 > div").GetAttribute("style"));
-        Assert.Equal("Mixed Doubles", RenderDraw(new() { DrawName = "Mixed Doubles" }).Find("h2").TextContent);
+        Assert.StartsWith($"margin-top:{marginTop}px;", RenderDraw(draw, new() { Rounds = six }).Find(".ud-r-6 > div").GetAttribute("style"));
+        Assert.Equal("Mixed Doubles", RenderDraw(draw, new() { DrawName = "Mixed Doubles" }).Find("h2").TextContent);
     }
 
     [Fact]
     public void ResultFetchFailureReachesTheRenderer()
     {
-        Services.AddScoped(_ => new HttpClient(new Unreachable()));
+        Services.AddScoped(_ => new HttpClient(new Unreachable()) { BaseAddress = new Uri("http://localhost/") });
         Program.AddServices(Services);
 
         var cut = Render<ErrorBoundary>(p => p.AddChildContent<TournamentResult>().Add(x => x.ErrorContent, e => e.Message));
