@@ -40,21 +40,21 @@ public class TournamentRepository : BaseRepository, ITournamentRepository
     /// </summary>
     public async Task<TournamentViewModel> GetBaseInfo(Guid? id, CancellationToken cancellationToken)
     {
-        var base_info = await _http.Get<TournamentViewModel>($"{rootApi}/v1/Tournament/GetBaseInfo?id={id}");
-        if (base_info == null)
+        var baseInfo = await _http.Get<TournamentViewModel>($"{rootApi}/v1/Tournament/GetBaseInfo?id={id}");
+        if (baseInfo == null)
             return null;
-        if (base_info.Data != null)
-            return base_info.Data;
+        if (baseInfo.Data != null)
+            return baseInfo.Data;
         return null;
     }
 
     public async Task<TournamentFactsheetViewModel> GetFactsheet(Guid? id, CancellationToken cancellationToken)
     {
-        var facts_heet = await _http.Get<TournamentFactsheetViewModel>($"{rootApi}/v1/Tournament/GetFactsheet?id={id}");
-        if (facts_heet == null)
+        var factsheet = await _http.Get<TournamentFactsheetViewModel>($"{rootApi}/v1/Tournament/GetFactsheet?id={id}");
+        if (factsheet == null)
             return null;
-        if (facts_heet.Data != null)
-            return facts_heet.Data;
+        if (factsheet.Data != null)
+            return factsheet.Data;
         return null;
     }
 
@@ -99,11 +99,11 @@ public class TournamentRepository : BaseRepository, ITournamentRepository
     /// </summary>
     public async Task<TournamentOrderOfPlayViewModel> GetOrderOfPlay(Guid? dateId, Guid? tournamentId, CancellationToken cancellationToken)
     {
-        var order_of_play = await _http.Get<TournamentOrderOfPlayViewModel>($"{rootApi}/v1/Tournament/GetOrderOfPlay?dateId={dateId}&tournamentId={tournamentId}");
-        if (order_of_play == null)
+        var orderOfPlay = await _http.Get<TournamentOrderOfPlayViewModel>($"{rootApi}/v1/Tournament/GetOrderOfPlay?dateId={dateId}&tournamentId={tournamentId}");
+        if (orderOfPlay == null)
             return null;
-        if (order_of_play.Data != null)
-            return order_of_play.Data;
+        if (orderOfPlay.Data != null)
+            return orderOfPlay.Data;
         return null;
     }
 
