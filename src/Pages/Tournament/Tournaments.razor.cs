@@ -100,19 +100,19 @@ namespace Web.Pages.Tournament
             {
                 // The sentinel Guid is a synthetic "Elite Circuit" option added after "Pro
                 // Circuit" in the age group list; it is not a real id, so the query sends the
-                // first loaded age group's id plus the IsPorCircuit flag instead.
-                bool IsPorCircuit = false;
-                Guid? ageGroupId2 = ageGroupId;
+                // first loaded age group's id plus the isEliteCircuit flag instead.
+                bool isEliteCircuit = false;
+                Guid? queryAgeGroupId = ageGroupId;
                 if (ageGroupId == Guid.Parse("11111111-1111-1111-1111-111111111111"))
                 {
-                    IsPorCircuit = true;
-                    ageGroupId2 = ageGroups.FirstOrDefault()?.Id;
+                    isEliteCircuit = true;
+                    queryAgeGroupId = ageGroups.FirstOrDefault()?.Id;
                 }
 
                 // Tournaments load before categories and age groups, so the table shows first; on
                 // this first render ageGroups is still null, which is why the sentinel branch
                 // above would have nothing to pick from.
-                tournaments = await tournamentRepository.GetList(page, searchKey, startDate, endDate, city, ageGroupId2, isInternational, isRoadToMado, IsPorCircuit);
+                tournaments = await tournamentRepository.GetList(page, searchKey, startDate, endDate, city, queryAgeGroupId, isInternational, isRoadToMado, isEliteCircuit);
                 StateHasChanged();
                 categories = await categoryRepository.GetList("All");
 
@@ -132,14 +132,14 @@ namespace Web.Pages.Tournament
         {
             page = 1;
             int load = ++loads;
-            bool IsPorCircuit = false;
-            Guid? ageGroupId2 = ageGroupId;
+            bool isEliteCircuit = false;
+            Guid? queryAgeGroupId = ageGroupId;
             if (ageGroupId == Guid.Parse("11111111-1111-1111-1111-111111111111"))
             {
-                IsPorCircuit = true;
-                ageGroupId2 = ageGroups.FirstOrDefault()?.Id;
+                isEliteCircuit = true;
+                queryAgeGroupId = ageGroups.FirstOrDefault()?.Id;
             }
-            var list = await tournamentRepository.GetList(page, searchKey, startDate, endDate, city, ageGroupId2, isInternational, isRoadToMado, IsPorCircuit);
+            var list = await tournamentRepository.GetList(page, searchKey, startDate, endDate, city, queryAgeGroupId, isInternational, isRoadToMado, isEliteCircuit);
             // Reloads are not awaited by every caller, so a later one may already have answered;
             // only the latest reload's answer is kept.
             if (load != loads)
@@ -150,24 +150,24 @@ namespace Web.Pages.Tournament
             StateHasChanged();
         }
 
-        private async Task LoadMoreNews()
+        private async Task LoadMoreTournaments()
         {
             // Page advances before the fetch, so each call requests the next page and appends it;
             // loadTournament resets page to 1 and replaces the list.
             page++;
-            bool IsPorCircuit = false;
-            Guid? ageGroupId2 = ageGroupId;
+            bool isEliteCircuit = false;
+            Guid? queryAgeGroupId = ageGroupId;
             if (ageGroupId == Guid.Parse("11111111-1111-1111-1111-111111111111"))
             {
-                IsPorCircuit = true;
-                ageGroupId2 = ageGroups.FirstOrDefault()?.Id;
+                isEliteCircuit = true;
+                queryAgeGroupId = ageGroups.FirstOrDefault()?.Id;
             }
-            List<TournamentSimpleViewModel> newsDetails = await tournamentRepository.GetList(page, searchKey, startDate, endDate, city, ageGroupId2, isInternational, isRoadToMado, IsPorCircuit);
-            if (newsDetails is not null)
+            List<TournamentSimpleViewModel> moreTournaments = await tournamentRepository.GetList(page, searchKey, startDate, endDate, city, queryAgeGroupId, isInternational, isRoadToMado, isEliteCircuit);
+            if (moreTournaments is not null)
             {
                 // If tournaments is still null (first load not finished), the extra page is
                 // dropped.
-                tournaments?.AddRange(newsDetails);
+                tournaments?.AddRange(moreTournaments);
                 StateHasChanged();
             }
 
