@@ -118,8 +118,7 @@ public class Index : ComponentBase
     // repeated.
     if (firstRender && latestNews == null)
     {
-      var res = await newsRepository.GetLatestNews();
-      latestNews = res;
+      latestNews = await newsRepository.GetLatestNews();
       // The assignment alone does not cause a re-render after an after-render callback, so this
       // call is what shows the loaded stories.
       StateHasChanged();

@@ -151,8 +151,7 @@ public class LatestNews : ComponentBase
   {
     if (firstRender && data == null)
     {
-      var res = await newsRepository.GetLatestNews();
-      data = res;
+      data = await newsRepository.GetLatestNews();
       // The new data is shown only after this explicit re-render request.
       StateHasChanged();
     }

@@ -122,8 +122,7 @@ public class NewsSingle : ComponentBase
     // A route value that is not a valid GUID loads nothing and leaves the empty frame.
     if (firstRender && Guid.TryParse(id, out var newsId))
     {
-      var res = await NewsRepository.GetById(newsId);
-      newsItem = res;
+      newsItem = await NewsRepository.GetById(newsId);
       StateHasChanged();
     }
   }
